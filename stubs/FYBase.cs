@@ -1,6 +1,7 @@
-// Stand-in for FYBase, the FY SDK's base library: JSON through Newtonsoft.Json; PlatformUtil prints what it would pass to the native SDK.
+// Stand-in for FYBase, the FY SDK's base library.
 using System;
 using System.Collections;
+using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -8,20 +9,9 @@ namespace FYBase
 {
     public class FYSDKJsonData
     {
-        public JToken Token = new JObject();
+        public JToken Token;
 
-        public FYSDKJsonData()
-        {
-        }
-
-        public FYSDKJsonData(IEnumerable list)
-        {
-            Token = new JArray();
-            foreach (object item in list)
-            {
-                Add(item);
-            }
-        }
+        public FYSDKJsonData(IEnumerable list = null) => Token = list == null ? (JToken)new JObject() : new JArray(list.Cast<object>().Select(item => item is FYSDKJsonData data ? data.Token : item));
 
         public FYSDKJsonData this[string key]
         {
@@ -31,7 +21,7 @@ namespace FYBase
 
         public static implicit operator FYSDKJsonData(string value) => new FYSDKJsonData { Token = value };
 
-        public void Add(object item) => ((JArray)Token).Add(item is FYSDKJsonData data ? data.Token : item);
+        public void Add(FYSDKJsonData item) => ((JArray)Token).Add(item.Token);
 
         public override string ToString() => Token is JValue ? (string)Token : Token.ToString(Formatting.None);
     }

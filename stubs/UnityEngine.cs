@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: only the members FYPrivacy calls.
+// Stand-in for the Unity engine.
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -9,11 +10,12 @@ namespace UnityEngine
 
     public class GameObject
     {
+        static readonly Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>();
         readonly List<MonoBehaviour> components = new List<MonoBehaviour>();
 
-        public GameObject(string name)
-        {
-        }
+        public GameObject(string name) => objects[name] = this;
+
+        public static GameObject Find(string name) => objects[name];
 
         public static void DontDestroyOnLoad(GameObject target)
         {
@@ -24,6 +26,14 @@ namespace UnityEngine
             T component = new T();
             components.Add(component);
             return component;
+        }
+
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (MonoBehaviour component in components)
+            {
+                component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, new[] { value });
+            }
         }
     }
 }
