@@ -73,11 +73,11 @@ namespace FYPrivacy
             string appId, string appKey)
         {
             FYSDKJsonData protocolTitlesData = new FYSDKJsonData(protocolTitles ?? new List<string>());
-            FYSDKJsonData permissionsInfoData = new FYSDKJsonData(new List<FYSDKJsonData>());
+            FYSDKJsonData permissionInfosData = new FYSDKJsonData(new List<FYSDKJsonData>());
             permissionInfos = permissionInfos ?? new Dictionary<string, string>();
             foreach (var item in permissionInfos)
             {
-                permissionsInfoData.Add(
+                permissionInfosData.Add(
                     new FYSDKJsonData()
                     {
                         ["type"] = item.Key ?? "",
@@ -89,7 +89,7 @@ namespace FYPrivacy
             FYSDKJsonData data = new FYSDKJsonData()
             {
                 ["protocolTitles"] = protocolTitlesData,
-                ["permissionInfos"] = permissionsInfoData,
+                ["permissionInfos"] = permissionInfosData,
                 ["appid"] = appId,
                 ["appKey"] = appKey,
             };
